@@ -9,6 +9,7 @@ namespace EFCore_ConvertValue
         {
             using (var contexto = new AppDbContext())
             {
+                contexto.Database.EnsureCreated();
                 IncluiAluno(contexto);
                 ListaAluno(contexto);
 
